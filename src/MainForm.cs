@@ -50,7 +50,7 @@ namespace M_P_COOPMED {
         private System.ComponentModel.IContainer components = null;
         [DllImport("User32.dll", EntryPoint = "SendMessage")]
         private static extern int SendMessage(IntPtr hWnd, uint Msg, uint wParam, uint lParam);
-        object FuncStorageComObj = Activator.CreateInstance(Type.GetTypeFromProgID("FuncStorage.FuncStorage"));
+        object FuncStorageComObj = Microsoft.VisualBasic.Interaction.CreateObject("FuncStorage.FuncStorage", "");
 
         public MainForm() {
             //
