@@ -195,18 +195,19 @@ namespace M_P_COOPMED {
                 if (this.pic_Photo.Image != null) {
                     person.setPhote(imageControl.getImage(this.pic_Photo.Image));
                 }
-                bool inserted = personId == null;
-                if (!inserted) {
+                bool saved;
+                if (personId != null) {
                     person.setId(personId);
+                    saved = person.updatePerson();
                 }
-                if (!(inserted ? person.insertPerson() : person.updatePerson())) {
+                else {
+                    saved = person.insertPerson();
+                }
+                if (!saved) {
                     MessageBox.Show("成员保存失败");
                     return;
                 }
                 showMedical();
-                if (inserted) {
-                    clearPerson();
-                }
             }
             catch (Exception ex) {
                 MessageBox.Show(ex.Message);

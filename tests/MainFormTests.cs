@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using Xunit;
@@ -34,6 +35,8 @@ namespace M_P_COOPMED.Tests {
                 Assert.Equal("51010101010001", households.GetDataRow(0)[0]);
                 Assert.Equal(3, Ui.Find<DataGridView>(form, "grd_Person").Rows.Count);
                 Assert.True(Ui.Find<Button>(form, "btn_StopAll").Enabled);
+                Assert.Equal(Color.LightCoral.ToArgb(), Ui.CellColor(form, "grd_Medical", 1, 1).ToArgb());
+                Assert.NotEqual(Color.LightCoral.ToArgb(), Ui.CellColor(form, "grd_Medical", 1, 2).ToArgb());
 
                 Ui.FocusRow(form, "grd_Medical", 1);
                 Assert.Equal("启用农户", Ui.Find<Button>(form, "btn_StopAll").Text);

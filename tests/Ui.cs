@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -44,6 +45,18 @@ namespace M_P_COOPMED.Tests {
             DevExpress.XtraTreeList.TreeList tree = Find<DevExpress.XtraTreeList.TreeList>(form, "treeList1");
             tree.FocusedNode = (DevExpress.XtraTreeList.Nodes.TreeListNode)tree.Nodes[0].Nodes[township].Nodes[village];
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The painted background near the right edge of a cell.
+        /// </summary>
+        public static Color CellColor(Control form, string gridName, int column, int row) {
+            GridControl grid = Find<GridControl>(form, gridName);
+            using (Bitmap bitmap = new Bitmap(grid.Width, grid.Height)) {
+                grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, grid.Size));
+                Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+                return bitmap.GetPixel(cell.Right - 4, cell.Top + cell.Height / 2);
+            }
         }
 
         /// <summary>
