@@ -313,7 +313,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
             set {
                 grid = value;
                 grid.CurrentCellChanged += delegate {
-                    if (!binding && grid.CurrentCell != null) {
+                    if (!binding && grid.CurrentCell != null && grid.CurrentCell.RowIndex != focusedRowHandle) {
                         FocusRow(grid.CurrentCell.RowIndex);
                     }
                 };
@@ -365,16 +365,13 @@ namespace DevExpress.XtraGrid.Views.Grid {
                 }
             }
             binding = false;
-            focusedRowHandle = -2;
             FocusRow(table != null && table.Rows.Count > 0 ? 0 : -1);
         }
 
         private void FocusRow(int rowHandle) {
-            if (rowHandle != focusedRowHandle) {
-                focusedRowHandle = rowHandle;
-                if (FocusedRowChanged != null) {
-                    FocusedRowChanged(this, new FocusedRowChangedEventArgs());
-                }
+            focusedRowHandle = rowHandle;
+            if (FocusedRowChanged != null) {
+                FocusedRowChanged(this, new FocusedRowChangedEventArgs());
             }
         }
 
@@ -389,7 +386,7 @@ namespace DevExpress.XtraGrid {
     using DevExpress.XtraGrid.Views.Grid;
 
     /// <summary>
-    /// A read-only DataGridView; setting DataSource hands the DataTable to its MainView.
+    /// A DataGridView without a new-row line; setting DataSource hands the DataTable to its MainView.
     /// </summary>
     public class GridControl : DataGridView {
         private object dataSource;
