@@ -64,12 +64,7 @@ namespace M_P_COOPMED {
 
         private void PersonInfo_Load(object sender, EventArgs e) {
             // Household fields are typed only when adding; member fields whenever saving is offered.
-            foreach (Control control in this.grp_Medical.Controls) {
-                if (control is TextBox) {
-                    ((TextBox)control).ReadOnly = !isNew;
-                }
-            }
-            this.txt_Leader.ReadOnly = true;
+            setMedicalReadOnly(!isNew);
             foreach (Control control in this.grp_Person.Controls) {
                 if (control is TextBox) {
                     ((TextBox)control).ReadOnly = !editable;
@@ -85,6 +80,15 @@ namespace M_P_COOPMED {
             if (!isNew) {
                 showMedical();
             }
+        }
+
+        private void setMedicalReadOnly(bool readOnly) {
+            foreach (Control control in this.grp_Medical.Controls) {
+                if (control is TextBox) {
+                    ((TextBox)control).ReadOnly = readOnly;
+                }
+            }
+            this.txt_Leader.ReadOnly = true;
         }
 
         /// <summary>
@@ -181,11 +185,7 @@ namespace M_P_COOPMED {
                     }
                     medicalId = this.txt_MedicalId.Text.Trim();
                     isNew = false;
-                    foreach (Control control in this.grp_Medical.Controls) {
-                        if (control is TextBox) {
-                            ((TextBox)control).ReadOnly = true;
-                        }
-                    }
+                    setMedicalReadOnly(true);
                 }
                 Person person = new Person(medicalId, this.txt_Name.Text.Trim(), this.txt_Pinyin.Text, this.txt_Wubi.Text, this.cmb_Sex.Text,
                     this.dtp_Birthday.Value.Date, this.cmb_Relation.Text, this.txt_CardId.Text, OpeId, OpeName, this.txt_Attribute.Text, personState, this.txt_Remark.Text);
