@@ -137,8 +137,8 @@ namespace M_P_COOPMED {
             showRoot();
             OpeId = "";
             OpeName = "";
-            // The year box starts at 2009, and yearString keeps the last year that parsed, for the
-            // refresh handler to fall back on.
+            // The year box starts at 2009, and yearString keeps the last year that parsed, for a
+            // bad year to fall back on.
             this.barEditItem1.EditValue = 2009;
             yearString = "2009";
             // The action buttons stay disabled until a village node is focused.
@@ -151,15 +151,15 @@ namespace M_P_COOPMED {
 
         /// <summary>
         /// Only village nodes (10-character ids) load households; focusing a higher level disables
-        /// every action button. The year text gets "-1-1" appended, so 2009 becomes 1 January 2009
-        /// for the query.
+        /// every action button. getYearDay turns the year text into 1 January of that year for the
+        /// query.
         /// </summary>
         private void treeList1_FocusedNodeChanged(object sender, DevExpress.XtraTreeList.FocusedNodeChangedEventArgs e) {
             string id = this.treeList1.FocusedNode.GetValue(1).ToString();
             SarManager sarManager = new SarManager();
             SarManager.con = con;
             if (10 == id.Length) {
-                DataSet ds = sarManager.getMedicalBySarId(id, DateTime.Parse(this.barEditItem1.EditValue.ToString() + "-1-1"));
+                DataSet ds = sarManager.getMedicalBySarId(id, getYearDay());
                 this.grd_Medical.DataSource = ds.Tables[0];
                 if (ds.Tables[0].Rows.Count < 1) {
                     this.btn_StopAll.Enabled = false;
@@ -259,7 +259,7 @@ namespace M_P_COOPMED {
                 if (medicalManager.OpenMedical(medicalId) > 0) {
                     SarManager sarManager = new SarManager();
                     SarManager.con = con;
-                    this.grd_Medical.DataSource = sarManager.getMedicalBySarId(sar_id, DateTime.Parse(this.barEditItem1.EditValue.ToString() + "-1-1")).Tables[0];
+                    this.grd_Medical.DataSource = sarManager.getMedicalBySarId(sar_id, getYearDay()).Tables[0];
                     if (this.grd_MedicalShow.GetDataRow(this.grd_MedicalShow.FocusedRowHandle)[6].ToString().Equals("停用")) {
                         this.btn_StopAll.Text = "启用农户";
                     }
@@ -272,7 +272,7 @@ namespace M_P_COOPMED {
                 if (medicalManager.StopMedical(medicalId) > 0) {
                     SarManager sarManager = new SarManager();
                     SarManager.con = con;
-                    this.grd_Medical.DataSource = sarManager.getMedicalBySarId(sar_id, DateTime.Parse(this.barEditItem1.EditValue.ToString() + "-1-1")).Tables[0];
+                    this.grd_Medical.DataSource = sarManager.getMedicalBySarId(sar_id, getYearDay()).Tables[0];
                     if (this.grd_MedicalShow.GetDataRow(this.grd_MedicalShow.FocusedRowHandle)[6].ToString().Equals("停用")) {
                         this.btn_StopAll.Text = "启用农户";
                     }
@@ -307,6 +307,10 @@ namespace M_P_COOPMED {
         private void btn_stop_Click(object sender, EventArgs e) {
 
             String medicalId = this.grd_MedicalShow.GetDataRow(this.grd_MedicalShow.FocusedRowHandle)[0].ToString();
+            // A household without members has no member row to stop or restore.
+            if (this.grd_PersonShow.GetDataRow(this.grd_PersonShow.FocusedRowHandle) == null) {
+                return;
+            }
             String personId = this.grd_PersonShow.GetDataRow(this.grd_PersonShow.FocusedRowHandle)[8].ToString();
             MedicalManager medicalManager = new MedicalManager();
             MedicalManager.con = con;
@@ -372,9 +376,29 @@ namespace M_P_COOPMED {
                 }
 				
             }
-            catch (System.Exception) {
+            catch (System.FormatException) {
                 System.Windows.Forms.MessageBox.Show("日期格式输入错误");
                 this.barEditItem1.EditValue = yearString;
+            }
+            catch (System.Exception ex) {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// 1 January of the year in the year box. A year that doesn't parse shows the message, and
+        /// the box and the query go back to yearString, the last year that parsed.
+        /// </summary>
+        private DateTime getYearDay() {
+            try {
+                DateTime day = DateTime.Parse(this.barEditItem1.EditValue.ToString() + "-1-1");
+                yearString = this.barEditItem1.EditValue.ToString();
+                return day;
+            }
+            catch (System.FormatException) {
+                System.Windows.Forms.MessageBox.Show("日期格式输入错误");
+                this.barEditItem1.EditValue = yearString;
+                return DateTime.Parse(yearString + "-1-1");
             }
         }
 

@@ -77,6 +77,12 @@ namespace M_P_COOPMED.Tests {
                 year.Text = "20x9";
                 Assert.Equal(1, Ui.ClosingDialogs(() => Ui.Click(form, "barLargeButtonItem1")));
                 Assert.Equal("2010", year.Text);
+
+                Ui.FocusVillage(form, 0, 1);
+                year.Text = "20x9";
+                Assert.Equal(1, Ui.ClosingDialogs(() => Ui.FocusVillage(form, 0, 0)));
+                Assert.Equal("2010", year.Text);
+                Assert.Equal("51010101010004", Ui.View(form, "grd_Medical").GetDataRow(0)[0]);
             }
         }
 
@@ -88,7 +94,8 @@ namespace M_P_COOPMED.Tests {
                 Ui.Click(form, "btn_StopAll");
                 Assert.Equal("停用", Households("5101010101", 2009).Rows[0]["参合状态"]);
                 Assert.Equal("启用农户", button.Text);
-                Ui.Click(form, "btn_StopAll");
+                Ui.Find<TextBox>(form, "barEditItem1").Text = "20x9";
+                Assert.Equal(1, Ui.ClosingDialogs(() => Ui.Click(form, "btn_StopAll")));
                 Assert.Equal("正常", Households("5101010101", 2009).Rows[0]["参合状态"]);
                 Assert.Equal("停用农户", button.Text);
             }
@@ -134,6 +141,8 @@ namespace M_P_COOPMED.Tests {
                 Assert.NotEqual(0, Ui.Find<DataGridView>(form, "grd_Medical").Rows.Count);
                 Assert.Equal(0, Ui.Find<DataGridView>(form, "grd_Person").Rows.Count);
                 Assert.Equal("停用个人", Ui.Find<Button>(form, "btn_stop").Text);
+                Assert.True(Ui.Find<Button>(form, "btn_stop").Enabled);
+                Ui.Click(form, "btn_stop");
             }
         }
 
