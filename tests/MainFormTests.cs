@@ -149,7 +149,7 @@ namespace M_P_COOPMED.Tests {
         [Fact]
         public void ExitClosesTheMainWindow() {
             MainForm form = Ui.OpenMain();
-            Ui.Click(form, "r");
+            Ui.Click(form, "barLargeButtonItem2");
             Assert.True(form.IsDisposed);
         }
     }
