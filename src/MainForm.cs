@@ -228,8 +228,8 @@ namespace M_P_COOPMED {
         /// </summary>
         private void grd_MedicalShow_RowCellStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e) {
             if (e.RowHandle >= 0) {
-                string medicalStatic = this.grd_MedicalShow.GetRowCellDisplayText(e.RowHandle, "参合状态");
-                if (medicalStatic == "停用") {
+                string medicalStatus = this.grd_MedicalShow.GetRowCellDisplayText(e.RowHandle, "参合状态");
+                if (medicalStatus == "停用") {
                     e.Appearance.BackColor = Color.LightCoral;
                 }
                 this.btnAlter.Enabled = true;
@@ -239,8 +239,8 @@ namespace M_P_COOPMED {
         }
         private void grd_PersonShow_RowCellStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e) {
             if (e.RowHandle >= 0) {
-                string personStatic = this.grd_PersonShow.GetRowCellDisplayText(e.RowHandle, "状态");
-                if (personStatic == "停用") {
+                string personStatus = this.grd_PersonShow.GetRowCellDisplayText(e.RowHandle, "状态");
+                if (personStatus == "停用") {
                     e.Appearance.BackColor = Color.LightCoral;
                 }
             }
