@@ -103,7 +103,7 @@ namespace M_P_COOPMED {
                             new object[] { sarManager.getNameByXiangId(ds.Tables[0].Rows[i][0].ToString().Substring(0, 8)), ds.Tables[0].Rows[i][0].ToString().Substring(0, 8) },
                             tlN);
                         firstNode.Add(ds.Tables[0].Rows[i][0].ToString().Substring(0, 8), tlNtwo);
-                        TreeListNode tlNthree = treeList1.AppendNode(
+                        treeList1.AppendNode(
                             new object[] { sarManager.getNameByXiangId(ds.Tables[0].Rows[i][0].ToString()), ds.Tables[0].Rows[i][0].ToString() },
                             tlNtwo);
                         secondNode.Add(ds.Tables[0].Rows[i][0].ToString(), null);
@@ -111,7 +111,7 @@ namespace M_P_COOPMED {
                     else {
                         if(firstNode.Contains(ds.Tables[0].Rows[i][0].ToString().Substring(0, 8))) {
                             if(!secondNode.Contains(ds.Tables[0].Rows[i][0].ToString())) {
-                                TreeListNode tlN = treeList1.AppendNode(
+                                treeList1.AppendNode(
                                     new object[] { sarManager.getNameByXiangId(ds.Tables[0].Rows[i][0].ToString()), ds.Tables[0].Rows[i][0].ToString() },
                                     (TreeListNode)firstNode[ds.Tables[0].Rows[i][0].ToString().Substring(0, 8)]);
                                 secondNode.Add(ds.Tables[0].Rows[i][0].ToString(), null);
@@ -122,7 +122,7 @@ namespace M_P_COOPMED {
                             new object[] { sarManager.getNameByXiangId(ds.Tables[0].Rows[i][0].ToString().Substring(0, 8)), ds.Tables[0].Rows[i][0].ToString().Substring(0, 8) },
                             (TreeListNode)xian[ds.Tables[0].Rows[i][0].ToString().Substring(0, 6)]);
                             firstNode.Add(ds.Tables[0].Rows[i][0].ToString().Substring(0, 8), tlN);
-                            TreeListNode tlNthree = treeList1.AppendNode(
+                            treeList1.AppendNode(
                             new object[] { sarManager.getNameByXiangId(ds.Tables[0].Rows[i][0].ToString()), ds.Tables[0].Rows[i][0].ToString() },
                             tlN);
                             secondNode.Add(ds.Tables[0].Rows[i][0].ToString(), null);
@@ -351,8 +351,7 @@ namespace M_P_COOPMED {
         /// </summary>
         private void barLargeButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
             try {
-                DateTime day = new DateTime();
-				day = DateTime.Parse(this.barEditItem1.EditValue.ToString() + "-1-1");
+                DateTime day = DateTime.Parse(this.barEditItem1.EditValue.ToString() + "-1-1");
                 yearString = this.barEditItem1.EditValue.ToString();
                 string id = this.treeList1.FocusedNode.GetValue(1).ToString();
                 SarManager sarManager = new SarManager();
