@@ -28,8 +28,7 @@ namespace M_P_COOPMED
         // Always re-encodes as JPEG whatever the source format, so transparency and lossless
         // detail are lost.
         image.Save(ms, ImageFormat.Jpeg);
-        byte[] bmpBytes =ms.ToArray();
-        return bmpBytes;
+        return ms.ToArray();
     }
     public Image getImageByByte(byte[] b)
     {

@@ -25,8 +25,7 @@ namespace M_P_COOPMED
             SqlParameter med=new SqlParameter("@Medical_id",SqlDbType.VarChar);
             med.Value=id;
             command.Parameters.Add(med);
-            int flag=command.ExecuteNonQuery();
-            return flag;
+            return command.ExecuteNonQuery();
         }
         public int StopPerson(string medicalId, string personId)
         {
@@ -42,8 +41,7 @@ namespace M_P_COOPMED
             SqlParameter pId = new SqlParameter("@Id", SqlDbType.VarChar);
             pId.Value = personId;
              command.Parameters.Add(pId);
-            int flag = command.ExecuteNonQuery();
-            return flag;
+            return command.ExecuteNonQuery();
         }
         /// <summary>
         /// Mirror of StopPerson with the same two parameters, calling Open_Person instead.
@@ -60,8 +58,7 @@ namespace M_P_COOPMED
             SqlParameter pId = new SqlParameter("@Id", SqlDbType.VarChar);
             pId.Value = personId;
             command.Parameters.Add(pId);
-            int flag = command.ExecuteNonQuery();
-            return flag;
+            return command.ExecuteNonQuery();
         }
         public int OpenMedical(string id)
         {
@@ -72,8 +69,7 @@ namespace M_P_COOPMED
             SqlParameter med = new SqlParameter("@Medical_id", SqlDbType.VarChar);
             med.Value = id;
             command.Parameters.Add(med);
-            int flag = command.ExecuteNonQuery();
-            return flag;
+            return command.ExecuteNonQuery();
         }
     }
 }
