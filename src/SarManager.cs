@@ -82,8 +82,8 @@ namespace M_P_COOPMED
             query.CommandText = "proc_getMedicalBySarId";
             // The id is declared as at most 10 characters, so longer values are truncated when
             // sent.
-            SqlParameter x1 = query.Parameters.Add("@id", SqlDbType.NVarChar, 10);
-            x1.Value = id;
+            SqlParameter sarId = query.Parameters.Add("@id", SqlDbType.NVarChar, 10);
+            sarId.Value = id;
             SqlParameter times = query.Parameters.Add("@year", SqlDbType.DateTime);
             times.Value = year;
             SqlParameter endTime = query.Parameters.Add("@yearEnd", SqlDbType.DateTime);
