@@ -30,12 +30,12 @@ namespace M_P_COOPMED
         {
             SqlDataAdapter sda = new SqlDataAdapter();
             sda.SelectCommand = new SqlCommand();
-            sda.SelectCommand.Connection = M_P_COOPMED.MedicalInfoManager.con;
+            sda.SelectCommand.Connection = con;
             sda.SelectCommand.CommandText = "getMedicalRecordInfo";
             sda.SelectCommand.CommandType = CommandType.StoredProcedure;
             // No size is given, so the size is inferred from the string passed in; a null
             // MedicalId must be DBNull.Value for the procedure to receive NULL.
-            SqlParameter param1 = new SqlParameter("@Medical_id", System.Data.SqlDbType.NVarChar);
+            SqlParameter param1 = new SqlParameter("@Medical_id", SqlDbType.NVarChar);
             param1.Direction = ParameterDirection.Input;
             param1.Value = MedicalId;
             sda.SelectCommand.Parameters.Add(param1);
@@ -55,10 +55,10 @@ namespace M_P_COOPMED
         {
             SqlDataAdapter sda = new SqlDataAdapter();
             sda.SelectCommand = new SqlCommand();
-            sda.SelectCommand.Connection = M_P_COOPMED.MedicalInfoManager.con;
+            sda.SelectCommand.Connection = con;
             sda.SelectCommand.CommandText = "getMedicalRecord";
             sda.SelectCommand.CommandType = CommandType.StoredProcedure;
-            SqlParameter param1 = new SqlParameter("@Medical_id", System.Data.SqlDbType.NVarChar);
+            SqlParameter param1 = new SqlParameter("@Medical_id", SqlDbType.NVarChar);
             param1.Direction = ParameterDirection.Input;
             param1.Value = MedicalId;
             sda.SelectCommand.Parameters.Add(param1);
@@ -75,10 +75,10 @@ namespace M_P_COOPMED
         {
             SqlDataAdapter sda = new SqlDataAdapter();
             sda.SelectCommand = new SqlCommand();
-            sda.SelectCommand.Connection = M_P_COOPMED.MedicalInfoManager.con;
+            sda.SelectCommand.Connection = con;
             sda.SelectCommand.CommandText = "getAllPersonInMedical";
             sda.SelectCommand.CommandType = CommandType.StoredProcedure;
-            SqlParameter param1 = new SqlParameter("@Medical_id", System.Data.SqlDbType.NVarChar);
+            SqlParameter param1 = new SqlParameter("@Medical_id", SqlDbType.NVarChar);
             param1.Direction = ParameterDirection.Input;
             param1.Value = MedicalId;
             sda.SelectCommand.Parameters.Add(param1);
@@ -95,12 +95,12 @@ namespace M_P_COOPMED
         {
             SqlDataAdapter sda = new SqlDataAdapter();
             sda.SelectCommand = new SqlCommand();
-            sda.SelectCommand.Connection = M_P_COOPMED.MedicalInfoManager.con;
+            sda.SelectCommand.Connection = con;
             // The procedure name differs from the method name; keep it as getLeaderInMedical
             // unless the database changes too.
             sda.SelectCommand.CommandText = "getLeaderInMedical";
             sda.SelectCommand.CommandType = CommandType.StoredProcedure;
-            SqlParameter param1 = new SqlParameter("@Medical_id", System.Data.SqlDbType.NVarChar);
+            SqlParameter param1 = new SqlParameter("@Medical_id", SqlDbType.NVarChar);
             param1.Direction = ParameterDirection.Input;
             param1.Value = MedicalId;
             sda.SelectCommand.Parameters.Add(param1);
@@ -118,17 +118,17 @@ namespace M_P_COOPMED
         {
             SqlDataAdapter sda = new SqlDataAdapter();
             sda.SelectCommand = new SqlCommand();
-            sda.SelectCommand.Connection = M_P_COOPMED.MedicalInfoManager.con;
+            sda.SelectCommand.Connection = con;
             sda.SelectCommand.CommandText = "getPersonInMedical";
             sda.SelectCommand.CommandType = CommandType.StoredProcedure;
             // Parameter names must match the stored procedure exactly; a null MedicalId or CardId
             // must be passed as DBNull.Value, since a null Value leaves the parameter without a
             // value.
-            SqlParameter param1 = new SqlParameter("@Medical_id", System.Data.SqlDbType.NVarChar);
+            SqlParameter param1 = new SqlParameter("@Medical_id", SqlDbType.NVarChar);
             param1.Direction = ParameterDirection.Input;
             param1.Value = MedicalId;
             sda.SelectCommand.Parameters.Add(param1);
-            SqlParameter param2 = new SqlParameter("@CardId", System.Data.SqlDbType.NVarChar);
+            SqlParameter param2 = new SqlParameter("@CardId", SqlDbType.NVarChar);
             param2.Direction = ParameterDirection.Input;
             param2.Value = CardId;
             sda.SelectCommand.Parameters.Add(param2);
