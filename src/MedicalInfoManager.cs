@@ -22,9 +22,9 @@ namespace M_P_COOPMED
         
         }
         /// <summary>
-        /// 获取医疗机构信息
+        /// 获取农户信息
         /// </summary>
-        /// <param name="MedicalId">医疗机构编号</param>
+        /// <param name="MedicalId">农户编号</param>
         /// <returns></returns>
         public DataSet getMedicalRecordInfo(string MedicalId)
         {
@@ -47,9 +47,9 @@ namespace M_P_COOPMED
             return ds;
         }
         /// <summary>
-        /// 获取医疗机构档案报表
+        /// 获取农户档案报表
         /// </summary>
-        /// <param name="MedicalId">医疗机构编号</param>
+        /// <param name="MedicalId">农户编号</param>
         /// <returns></returns>
         public DataSet getMedicalRecord(string MedicalId)
         {
@@ -67,9 +67,9 @@ namespace M_P_COOPMED
             return ds;
         }
         /// <summary>
-        /// 获取医疗机构管理人员
+        /// 获取农户全部成员
         /// </summary>
-        /// <param name="MedicalId">医疗机构编码</param>
+        /// <param name="MedicalId">农户编码</param>
         /// <returns></returns>
         public DataSet getAllPersonInMedical(string MedicalId)
         {
@@ -87,9 +87,9 @@ namespace M_P_COOPMED
             return ds;
         }
         /// <summary>
-        /// 获取医疗机构领导层
+        /// 获取户主
         /// </summary>
-        /// <param name="MedicalId">医疗机构编号</param>
+        /// <param name="MedicalId">农户编号</param>
         /// <returns></returns>
         public DataSet getLeaderMedical(string MedicalId)
         {
@@ -111,7 +111,7 @@ namespace M_P_COOPMED
         /// <summary>
         /// 获取人员信息
         /// </summary>
-        /// <param name="MedicalId">医疗机构编码</param>
+        /// <param name="MedicalId">农户编码</param>
         /// <param name="CardId">身份证号</param>
         /// <returns></returns>
         public DataSet getPersonInMedical(string MedicalId, string CardId)
